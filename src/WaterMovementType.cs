@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public enum WaterMovementType { directional, island , flowmap, still};

@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class coinscolect : MonoBehaviour {
+	public GUIText CoinText ; 
+	private int Coins ;
+	// Use this for initialization
+	void Start () {
+		Coins=PlayerPrefs.GetInt("TotalCoins");
+
+
+
+
+		string GetData = " "+Coins;
+		CoinText.text = GetData;
+
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	void OnTriggerEnter(Collider other ){
+		if(other.transform.tag=="coin"){
+			Debug.Log("coinss");
+			Coins ++; 
+			PlayerPrefs.SetInt("TotalCoins",Coins);
+			string GetData = " "+PlayerPrefs.GetInt("TotalCoins");
+			CoinText.text = GetData;
+			Destroy(other.gameObject);
+		}
+	
+	}
+}
