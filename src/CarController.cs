@@ -16,6 +16,7 @@ public class CarController : MonoBehaviour {
 	public bool AisTouch;
 	public bool BisTouch;
 	public bool CisTouch;
+	private bool paused;
 	private Ray ray;
 	private RaycastHit hit;
 	
@@ -28,6 +29,14 @@ public class CarController : MonoBehaviour {
 	
 	void Update () 
 	{
+		if(paused)
+		{
+			wheelRR.motorTorque=0;
+			wheelRL.motorTorque=0;
+			wheelFL.steerAngle=0;
+			wheelFR.steerAngle=0;
+			return;
+		}
 		for (var i = 0; i < Input.touchCount; ++i) {
 
 			Touch touch = Input.GetTouch(i);
@@ -61,5 +70,10 @@ public class CarController : MonoBehaviour {
 		wheelFL.steerAngle = 10*Input.GetAxis("Horizontal");
 		wheelFR.steerAngle =10*Input.GetAxis("Horizontal");			
 
+	}
+	// park sends this up from the truck: true while a panel is up, false when play goes on.
+	void pausestatus (bool status)
+	{
+		paused=status;
 	}
 }

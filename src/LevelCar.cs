@@ -154,7 +154,7 @@ public class LevelCar : MonoBehaviour {
 			}
 		}
 		ray2 =secend.ScreenPointToRay (Input.mousePosition);
-		if (Physics.Raycast (ray, out hit)) {
+		if (Physics.Raycast (ray2, out hit)) {
 			//hit car1
 			if (Input.GetMouseButtonDown (0) && hit.collider.name == "RaceCar1") {
 			}			
