@@ -109,7 +109,7 @@ public class Game
 	}
 
 	// One frame: a scene asked for loads first, then Awake, Start and Update, as the engine calls them.
-	public void Frame()
+	void Frame()
 	{
 		if (Application.requested >= 0)
 			Load();
