@@ -48,8 +48,12 @@ public class Game
 		float value;
 		if (word.Length == 0)
 			return;
-		if (word[0] == "click" && OnScreen(rest) != null)
+		GameObject target = word[0] == "click" ? OnScreen(rest) : null;
+		if (word[0] == "click")
 		{
+			if (target == null)
+				return;
+			Input.mousePosition = target.transform.position;
 			Input.mouseDown = true;
 			Frame();
 			Input.mouseUp = true;
@@ -104,7 +108,7 @@ public class Game
 		}
 		else if (word[0] == "show")
 			Show();
-		else if (word[0] != "click")
+		else
 			Console.WriteLine("unknown command: " + line);
 	}
 
@@ -163,7 +167,6 @@ public class Game
 			Console.WriteLine(name + " is off screen");
 			return null;
 		}
-		Input.mousePosition = g != null ? g.transform.position : Input.mousePosition;
 		return g;
 	}
 
