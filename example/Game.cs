@@ -85,6 +85,12 @@ public class Game
 			GameObject a = Find(word[1]), b = Find(second);
 			if (a == null || b == null)
 				return;
+			if (word[0] == "enter" && b.GetComponent<Collider>() == null)
+			{
+				Console.WriteLine(second + " has no collider");
+				return;
+			}
+			Wake();
 			foreach (Component c in a.components.ToArray())
 				if (c is MonoBehaviour)
 					Call((MonoBehaviour)c, word[0] == "hit" ? "OnCollisionEnter" : "OnTriggerEnter", word[0] == "hit" ? new Collision(b) : b.GetComponent<Collider>());
@@ -117,6 +123,18 @@ public class Game
 	{
 		if (Application.requested >= 0)
 			Load();
+		List<MonoBehaviour> live = Wake();
+		foreach (MonoBehaviour b in live)
+			if (b.enabled && b.gameObject.activeInHierarchy && started.Contains(b))
+				Call(b, "Update");
+		Input.mouseDown = Input.mouseUp = false;
+		Input.keyDown = null;
+		Input.touches = new Touch[0];
+	}
+
+	// Awake, then Start, for the active behaviours that have not had them; returns those that live.
+	List<MonoBehaviour> Wake()
+	{
 		foreach (MonoBehaviour b in Live())
 			if (b.gameObject.activeInHierarchy && awoken.Add(b))
 				Call(b, "Awake");
@@ -124,12 +142,7 @@ public class Game
 		foreach (MonoBehaviour b in live)
 			if (b.enabled && b.gameObject.activeInHierarchy && started.Add(b))
 				Call(b, "Start");
-		foreach (MonoBehaviour b in live)
-			if (b.enabled && b.gameObject.activeInHierarchy && started.Contains(b))
-				Call(b, "Update");
-		Input.mouseDown = Input.mouseUp = false;
-		Input.keyDown = null;
-		Input.touches = new Touch[0];
+		return live;
 	}
 
 	static List<MonoBehaviour> Live()
@@ -213,6 +226,9 @@ public class Game
 			if (!g.keep)
 				UnityEngine.Object.Destroy(g);
 		Application.loadedLevel = index;
+		// Render settings belong to a scene: each load sets them afresh.
+		RenderSettings.fog = false;
+		RenderSettings.skybox = null;
 		Console.WriteLine("load " + Scenes[index]);
 		if (index == 0)
 			MainMenu();

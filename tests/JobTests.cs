@@ -359,7 +359,7 @@ public class JobTests
 	[Fact]
 	public void ACoinPickedUpAddsToTotalCoinsAndDisappears()
 	{
-		Run("pref car 1", "pref TotalCoins 5", "load Level 1", "wait 1", "enter car1 coin1");
+		Run("pref car 1", "pref TotalCoins 5", "load Level 1", "enter car1 coin1");
 		Assert.Equal(6, PlayerPrefs.GetInt("TotalCoins"));
 		Assert.Equal(" 6", Of<GUIText>("coins").text);
 		Assert.Null(Obj("coin1"));
