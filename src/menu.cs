@@ -85,9 +85,9 @@ if (Input.GetMouseButtonUp(0) && hit.collider.name == "rate" ) {
  
 if (!end) {
 audio.PlayOneShot(clickSound);
-}
  
 Application.OpenURL("market://details?id=com.gartera.dev.policecarparkinggirldriver");
+}
 }
 }
 }

@@ -282,8 +282,8 @@ public class park : MonoBehaviour
         switch (curntlevel)
         {
             case 1:
-                truck.transform.position = new Vector3(210.6325f, 2.131332f, 188.0988f);
-                truckposition = new Vector3(197.7168f, 2.131332f, 188.0988f);
+                truck.transform.position = new Vector3(201.6325f, 2.131332f, 188.0988f);
+                truckposition = new Vector3(201.6325f, 2.131332f, 188.0988f);
                 light.transform.position = new Vector3(256.3495f, 1.098204f, 232.8200f);
                 truck.transform.eulerAngles = new Vector3(0, 90f, 0);
                 truckrotation = new Vector3(0, 90f, 0);
@@ -300,6 +300,7 @@ public class park : MonoBehaviour
                 light.transform.position = new Vector3(278.2142f, 1.098204f, 260.2281f);
                 truck.transform.position = new Vector3(224.6866f, 2.131332f, 159.8121f);
                 truckposition = new Vector3(224.6866f, 2.131332f, 159.8121f);
+                truck.transform.eulerAngles = new Vector3(0, 0f, 0);
                 truckrotation = new Vector3(0, 0f, 0);
                 curntlevel = 3;
                 retime = 50;
@@ -314,6 +315,7 @@ public class park : MonoBehaviour
                 light.transform.position = new Vector3(291.4604f, 1.098204f, 232.8999f);
                 truck.transform.position = new Vector3(248.4891f, 2.131332f, 186.5727f);
                 truckposition = new Vector3(248.4891f, 2.131332f, 186.5727f);
+                truck.transform.eulerAngles = new Vector3(0, 0, 0);
                 truckrotation = new Vector3(0, 0, 0);
                 curntlevel = 4;
                 retime = 50;

@@ -177,6 +177,13 @@ public class JobTests
 		Assert.True(Shown("Level2"));
 		Assert.False(Shown("Level1"));
 		Assert.Equal("00:39", Of<TextMesh>("timetext").text);
+		Run("hit truck p1", "click next", "wait 1");
+		Assert.True(Shown("Level3"));
+		Assert.Equal("(0, 0, 0)", Obj("truck").transform.eulerAngles.ToString());
+		Obj("truck").transform.eulerAngles = new Vector3(0, 45, 0);
+		Run("hit truck p1", "click next", "wait 1");
+		Assert.True(Shown("Level4"));
+		Assert.Equal("(0, 0, 0)", Obj("truck").transform.eulerAngles.ToString());
 	}
 
 	[Theory]
