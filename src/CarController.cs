@@ -39,7 +39,6 @@ public class CarController : MonoBehaviour {
 		}
 		for (var i = 0; i < Input.touchCount; ++i) {
 
-			Touch touch = Input.GetTouch(i);
 			Ray ray = Camera.main.ScreenPointToRay(Input.touches[i].position);
 			bool hitSomething = Physics.Raycast (ray, out hit);
 			

@@ -34,8 +34,7 @@ public class LevelCar : MonoBehaviour {
 		Price3.SetActive(false);
 		coins=PlayerPrefs.GetInt("TotalCoins");
 		// The leading space pads the coin label; a missing TotalCoins key reads as 0.
-		string str=" "+PlayerPrefs.GetInt("TotalCoins");
-		cointext.text=str;
+		cointext.text=" "+PlayerPrefs.GetInt("TotalCoins");
 		
 		
 		lock2.SetActive(false);
@@ -51,8 +50,7 @@ public class LevelCar : MonoBehaviour {
 	void Update ()
 	{
 		// Refreshed every frame so a purchase made further down shows on the label at once.
-		string str=" "+PlayerPrefs.GetInt("TotalCoins");
-		cointext.text=str;
+		cointext.text=" "+PlayerPrefs.GetInt("TotalCoins");
 		if(Input.GetKeyDown("escape"))
 		{	
 			Application.LoadLevel("MainMenu");		

@@ -128,7 +128,7 @@ public class LevelSelection : MonoBehaviour {
 				audio.PlayOneShot(clickSound);
 				
 				loading.SetActive(true);
-				PlayerPrefs.SetString("level",hit.collider.name.ToString());
+				PlayerPrefs.SetString("level",hit.collider.name);
 				Application.LoadLevel(Application.loadedLevel+1);
 				
 			}			

@@ -20,8 +20,7 @@ public class SceneSclect : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		loading.SetActive(false);
-		string str=" "+PlayerPrefs.GetInt("TotalCoins");
-		cointext.text=str;
+		cointext.text=" "+PlayerPrefs.GetInt("TotalCoins");
 		coins=PlayerPrefs.GetInt("TotalCoins");
 		// Missing scene2 or scene3 keys read as 0, so those tracks start locked.
 		if(PlayerPrefs.GetInt("scene2")==0)
@@ -37,8 +36,7 @@ public class SceneSclect : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Refreshed every frame so a purchase below shows on the label at once.
-		string str=" "+PlayerPrefs.GetInt("TotalCoins");
-		cointext.text=str;
+		cointext.text=" "+PlayerPrefs.GetInt("TotalCoins");
 		if(Input.GetKeyDown("escape"))
 		{	
 			Application.LoadLevel("CarSelect");		

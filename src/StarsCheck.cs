@@ -28,7 +28,7 @@ public class StarsCheck : MonoBehaviour {
 		{
 			
 			LevelKeyPrefix+=p;
-			StarCount=PlayerPrefs.GetInt(""+LevelKeyPrefix);
+			StarCount=PlayerPrefs.GetInt(LevelKeyPrefix);
 			if(StarCount==3)
 			{
 				stars[lev].GetComponent<SpriteRenderer>().sprite=goldstar;
@@ -46,7 +46,7 @@ public class StarsCheck : MonoBehaviour {
 				stars[lev].GetComponent<SpriteRenderer>().sprite=goldstar;
 			}
 			// With lev starting at 0, level 1 uses stars 0 to 2 and level 2 uses stars 3 to 5.
-			lev+=+3;
+			lev+=3;
 			// The prefix is reset on each pass, so the next key is lvl2, lvl3 and so on rather
 			// than a growing string.
 			LevelKeyPrefix="lvl";

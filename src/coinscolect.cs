@@ -10,8 +10,7 @@ public class coinscolect : MonoBehaviour {
 
 
 
-		string GetData = " "+Coins;
-		CoinText.text = GetData;
+		CoinText.text = " "+Coins;
 
 	
 	}
@@ -25,8 +24,7 @@ public class coinscolect : MonoBehaviour {
 			Debug.Log("coinss");
 			Coins ++; 
 			PlayerPrefs.SetInt("TotalCoins",Coins);
-			string GetData = " "+PlayerPrefs.GetInt("TotalCoins");
-			CoinText.text = GetData;
+			CoinText.text = " "+PlayerPrefs.GetInt("TotalCoins");
 			Destroy(other.gameObject);
 		}
 	

@@ -33,8 +33,7 @@ void Update () {
  
  
  
-Vector3 p = levels.transform.position;
-if (p.x < -23) {
+if (levels.transform.position.x < -23) {
 next.SetActive(false);
 }
 if (levels.transform.position.x > -1) {

@@ -107,7 +107,6 @@ public class park : MonoBehaviour
 
         int min = (int)time / 60;
         int sec = (int)time % 60;
-        int mSec = (int)(time  * 100f) % 100;
         if (time > 0)
         {
             timetext.text = string.Format("{0:00}:{1:00}", min, sec);
